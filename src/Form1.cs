@@ -1,0 +1,368 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel.Design;
+using System.Windows.Forms.DataVisualization.Charting;
+using System.ComponentModel;
+
+namespace FLAPresenter
+{
+    #region ViewList
+    // ### GPU List <-> Series
+    public class BindingClassGpuSerie : INotifyPropertyChanged,  INotifyCollectionChanged {
+        Chart _chart;
+        BindingList<GPU> _gpus = new BindingList<GPU>();
+        public BindingList<GPU> GPUs { 
+            get {
+                return _gpus;
+            }
+            set {
+                // Setting this replaces the list but does not raise PropertyChanged, and it does
+                // not change the chart's series, so the new list has to match the chart already.
+                if (_gpus == value) return;
+                _gpus = value;
+            }
+        } 
+
+        public BindingClassGpuSerie() { }
+
+        // GPU chart List
+        public BindingClassGpuSerie(Chart chart) {
+            _chart = chart;
+        }
+
+        /// <summary>
+        /// The series goes into the chart before the card wraps it, so a Series that is already in
+        /// this chart or named the same as one there throws before anything is added to GPUs.
+        /// </summary>
+        public void AddGPU(Series serie, string gpuName, int gpuHash, Color gpuColor, bool gpuVisible) {
+            _chart.Series.Add(serie);
+            GPU newGPU = new GPU(serie, gpuName, gpuHash, gpuColor, gpuVisible);
+            GPUs.Add(newGPU);
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, newGPU));
+        }
+
+        public void RemoveGpu(GPU delGpu) {
+            // The series is removed by reference, and the card's entry goes with it, so both lists
+            // keep the same order. The CollectionChanged event carries no index.
+            _chart.Series.Remove(delGpu.GpuSerie);
+            GPUs.Remove(delGpu);
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, delGpu));
+        }
+
+        public void MoveUpGPU(int index) {
+            GPU movingGPU = _gpus[index];
+            _gpus.Remove(movingGPU);
+            // Removing before inserting keeps index - 1 pointing at the slot just above the card,
+            // so the card and its series swap with their neighbour in both lists at once. Index 0
+            // makes this insert at -1 and throw after the card is already out of both lists, so
+            // callers must pass 1 or more.
+            _chart.Series.Remove(movingGPU.GpuSerie);
+            _gpus.Insert(index - 1, movingGPU);
+            _chart.Series.Insert(index - 1, movingGPU.GpuSerie);
+        }
+
+        public void MoveDownGPU(int index) {
+            GPU movingGPU = _gpus[index];
+            _gpus.Remove(movingGPU);
+            // The series list must stay in the same order as _gpus, because the chart draws series
+            // in collection order. Index must be below Count - 1: with three cards, moving index 2
+            // would insert at 3 into a list of two and throw.
+            _chart.Series.Remove(movingGPU.GpuSerie);
+            _gpus.Insert(index + 1, movingGPU);
+            _chart.Series.Insert(index + 1, movingGPU.GpuSerie);
+        }
+
+        // GPU Class
+        public class GPU : INotifyPropertyChanged {
+            Series _gpuSerie = null;
+            int _gpuHash = 0;
+
+            [Browsable(false)]
+            public Series GpuSerie { 
+                get {
+                    return _gpuSerie;
+                }
+                set {
+                    _gpuSerie = value;
+                    OnPropertyChanged("GpuSerie");
+                }
+            }
+            public string GpuName { 
+                get {
+                    // Name, colour and visibility are kept only on the series itself, so these
+                    // getters and setters throw until GpuSerie has been set. With the empty
+                    // constructor, nothing sets it.
+                    return _gpuSerie.LegendText;
+                }
+                set {
+                    _gpuSerie.LegendText = value;
+                    OnPropertyChanged("GpuName");
+                }
+            }
+            public Color GpuColor { 
+                get {
+                    return _gpuSerie.Color;
+                }
+                set {
+                    _gpuSerie.Color = value;
+                    OnPropertyChanged("GpuColor");
+                }
+            }
+            public int GpuHash { 
+                get {
+                    return _gpuHash;
+                }
+                set {
+                    _gpuHash = value;
+                    OnPropertyChanged("GpuHash");
+                }
+            }
+            public bool GpuVisible { 
+                get {
+                    return _gpuSerie.Enabled;
+                }
+                set {
+                    // A disabled series is hidden from the chart but stays in Chart.Series, so its
+                    // position in the list is unchanged.
+                    _gpuSerie.Enabled = value;
+                    OnPropertyChanged("GpuVisible");
+                }
+            }
+
+            // GPU emtpy constructor
+            public GPU() { }
+
+            // GPU constructor
+            public GPU(Series gpuSerie, string gpuName, int gpuHash, Color gpuColor, bool gpuVisible) {
+                // GpuSerie has to be assigned first because the setters that follow write through
+                // to it.
+                this.GpuSerie = gpuSerie;
+                this.GpuName = gpuName;
+                this.GpuHash = gpuHash;
+                this.GpuColor = gpuColor;
+                this.GpuVisible = gpuVisible;
+            }
+
+            // GPU PropertyChanged
+            public event PropertyChangedEventHandler PropertyChanged;
+            void OnPropertyChanged(string propertyName) {
+                if (PropertyChanged != null)
+                    PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        // Supporto per PropertyChanged
+        public event PropertyChangedEventHandler PropertyChanged;
+        /// <summary>
+        /// PropertyChanged and this handler are never raised by this class. Only card-level changes
+        /// and Add and Remove changes to the collection are reported; moves are not.
+        /// </summary>
+        void OnPropertyChanged(string propertyName) {
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+        // Supporto per NotifyCollectionChanged
+        public event NotifyCollectionChangedEventHandler CollectionChanged;
+        void OnCollectionChanged(NotifyCollectionChangedEventArgs args) {
+            if (CollectionChanged != null)
+                CollectionChanged(this, args);
+        }
+    }
+
+    // ### GPU List <-> Points
+    public class BindingClassGpuPoints : INotifyPropertyChanged, INotifyCollectionChanged {
+        Chart _chart;
+        BindingList<GPU> _gpus = new BindingList<GPU>();
+        public BindingList<GPU> GPUs { 
+            get {
+                return _gpus;
+            }
+            set {
+                if (_gpus == value) return;
+                _gpus = value;
+            }
+        } 
+
+        public BindingClassGpuPoints() { }
+            
+        // GPU chart List
+        public BindingClassGpuPoints (Chart chart) {
+            _chart = chart;
+        }
+
+        public void AddGPU(double average, double variability, double stuttering, string gpuName, int gpuHash, bool gpuVisible) {
+            // The new card's points take the next free X position. With three cards already
+            // listed, they get X = 3 and sit at index 3 in each of the three series.
+            int newPointPosition = _gpus.Count;
+            _chart.Series["SerAverage"].Points.Add(new DataPoint(newPointPosition, average));
+            // Only the average point gets a colour here. GpuColor reads and writes that point
+            // alone, so the variability and stuttering points keep the series colour.
+            _chart.Series["SerAverage"].Points[newPointPosition].Color = Global.GetRandomColor();
+            _chart.Series["SerVariability"].Points.Add(new DataPoint(newPointPosition, variability));
+            _chart.Series["SerStuttering"].Points.Add(new DataPoint(newPointPosition, stuttering));
+
+            // The card keeps references to the points rather than indexes, so later removals and
+            // reorders can change point positions without breaking the link.
+            GPU newGPU = new GPU(_chart.Series["SerAverage"].Points[newPointPosition], _chart.Series["SerVariability"].Points[newPointPosition], _chart.Series["SerStuttering"].Points[newPointPosition], gpuName, gpuHash, gpuVisible);
+            GPUs.Add(newGPU);
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, newGPU));
+        }
+
+        public void RemoveGpu(GPU delGpu) {
+            _chart.Series["SerAverage"].Points.Remove(delGpu.GpuAverage);
+            _chart.Series["SerVariability"].Points.Remove(delGpu.GpuVariability);
+            _chart.Series["SerStuttering"].Points.Remove(delGpu.GpuStuttering);
+            GPUs.Remove(delGpu);
+            // After a removal, the X values left behind leave a gap. With cards at 0,1,2 and card
+            // 1 removed, the remaining two are renumbered to 0 and 1.
+            RefreshPointPosition();
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, delGpu));
+        }
+
+        /// <summary>
+        /// Only the X values change; the points stay where they are in each series, so a card's
+        /// place on the axis comes from its position in _gpus and not from its point index. Index
+        /// must be at least 1, just as for the series list.
+        /// </summary>
+        public void MoveUpGPU(int index) {
+            GPU movedGpu = _gpus[index];
+            _gpus.Remove(movedGpu);
+            _gpus.Insert(index - 1, movedGpu);
+            RefreshPointPosition();
+        }
+
+        public void MoveDownGPU(int index) {
+            GPU movedGPU = _gpus[index];
+            _gpus.Remove(movedGPU);
+            _gpus.Insert(index + 1, movedGPU);
+            RefreshPointPosition();
+        }
+
+        /// Refresh points position
+        private void RefreshPointPosition() {
+            for (int i = 0; i <= _gpus.Count - 1; i++) {
+                _gpus[i].GpuAverage.XValue = i;
+                _gpus[i].GpuVariability.XValue = i;
+                _gpus[i].GpuStuttering.XValue = i;
+            }
+        }
+
+        // GPU Class
+        public class GPU : INotifyPropertyChanged {
+            DataPoint _gpuAverage = null;
+            DataPoint _gpuVariability = null;
+            DataPoint _gpuStuttering = null;
+            int _gpuHash = 0;
+
+            public DataPoint GpuAverage { 
+                get {
+                return _gpuAverage;
+                }
+                set {
+                _gpuAverage = value;
+                OnPropertyChanged("GpuAverage");
+                }
+            }
+            public DataPoint GpuVariability { 
+                get {
+                return _gpuVariability;
+                }
+                set {
+                    _gpuVariability = value;
+                    OnPropertyChanged("GpuVariability");
+                }
+            }
+            public DataPoint GpuStuttering { 
+                get {
+                    return _gpuStuttering;
+                }
+                set {
+                    _gpuStuttering = value;
+                    OnPropertyChanged("GpuStuttering");
+                }
+            }
+            public string GpuName { 
+                get {
+                    // The name is stored on all three points but read only from the average point,
+                    // so the three stay equal only while they are set through this property.
+                    return _gpuAverage.AxisLabel;
+                }
+                set {
+                    _gpuAverage.AxisLabel = value;
+                    _gpuVariability.AxisLabel = value;
+                    _gpuStuttering.AxisLabel = value;
+                    OnPropertyChanged("GpuName");
+                }
+            }
+            public Color GpuColor { 
+                get {
+                    return _gpuAverage.Color;
+                }
+                set {
+                    _gpuAverage.Color = value;
+                    OnPropertyChanged("GpuColor");
+                }
+            }
+            public int GpuHash { 
+                get {
+                    return _gpuHash;
+                }
+                set {
+                    _gpuHash = value;
+                    OnPropertyChanged("GpuHash");
+                }
+            }
+            public bool GpuVisible { 
+                get {
+                    // Visibility is stored as the points' IsEmpty flag, which is the reverse of
+                    // visible. The getter checks only the average point.
+                    return !_gpuAverage.IsEmpty;
+                }
+                set {
+                    _gpuAverage.IsEmpty = !value;
+                    _gpuVariability.IsEmpty = !value;
+                    _gpuStuttering.IsEmpty = !value;
+                    OnPropertyChanged("GpuVisible");
+                }
+            }       
+
+        // GPU emtpy constructor
+        public GPU() { }
+
+            // GPU constructor
+            public GPU(DataPoint averagePoint, DataPoint variabilityPoint, DataPoint stutteringPoint, string gpuName, int gpuHash, bool gpuVisible) {
+                // The three points have to be assigned before GpuName and GpuVisible, because
+                // those setters write to all of them.
+                this.GpuAverage = averagePoint;
+                this.GpuVariability = variabilityPoint;
+                this.GpuStuttering = stutteringPoint;
+                this.GpuName = gpuName;
+                this.GpuHash = gpuHash;
+                this.GpuVisible = gpuVisible;
+            }
+
+            // GPU PropertyChanged
+            public event PropertyChangedEventHandler PropertyChanged;
+            void OnPropertyChanged(string propertyName) {
+                if (PropertyChanged != null)
+                    PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        // Supporto per PropertyChanged
+        public event PropertyChangedEventHandler PropertyChanged;
+        void OnPropertyChanged(string propertyName) {
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+        // Supporto per NotifyCollectionChanged
+        public event NotifyCollectionChangedEventHandler CollectionChanged;
+        void OnCollectionChanged(NotifyCollectionChangedEventArgs args) {
+            if (CollectionChanged != null)
+                CollectionChanged(this, args);
+        }
+    }
+    #endregion
+}
