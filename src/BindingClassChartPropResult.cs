@@ -134,7 +134,7 @@ namespace FLAPresenter
         }
 
         [Category("View settings")]
-        [Description("Cylinder drawing style")]
+        [Description("Shadow offset")]
         public int ShadowOffset
         {
             // The average series stands for all three, since the setter writes the same offset to

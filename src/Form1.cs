@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
@@ -5,9 +6,119 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace FLAPresenter
 {
+    public partial class Form1 : Form {
+        internal readonly BindingClassGpuSerie gpuSerie;
+        internal readonly BindingClassGpuPoints gpuPoints;
+
+        public Form1() {
+            InitializeComponent();
+            gpuSerie = new BindingClassGpuSerie(frameTimeChart);
+            gpuPoints = new BindingClassGpuPoints(resultChart);
+            frameTimeGrid.DataSource = gpuSerie.GPUs;
+            resultGrid.DataSource = gpuPoints.GPUs;
+            frameTimePropertyGrid.SelectedObject = new BindingClassChartProp(frameTimeChart);
+            resultPropertyGrid.SelectedObject = new BindingClassChartPropResult(resultChart);
+        }
+
+        private void openButton_Click(object sender, EventArgs e) {
+            using (OpenFileDialog dialog = new OpenFileDialog()) {
+                dialog.Multiselect = true;
+                dialog.Title = "Open frame-time files";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    foreach (string path in dialog.FileNames)
+                        LoadFile(path);
+            }
+        }
+
+        /// <summary>
+        /// A frame-time file holds one frame time in ms per line, with '.' as decimal point; blank
+        /// lines are skipped. The file becomes one card in both charts, or is refused whole.
+        /// </summary>
+        internal void LoadFile(string path) {
+            List<double> times = new List<double>();
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 0; i < lines.Length; i++) {
+                double time;
+                if (lines[i].Trim().Length == 0)
+                    continue;
+                if (!double.TryParse(lines[i], NumberStyles.Float, CultureInfo.InvariantCulture, out time)) {
+                    MessageBox.Show(this, path + ", line " + (i + 1) + ": '" + lines[i] + "' is not a frame time.", "File refused");
+                    return;
+                }
+                times.Add(time);
+            }
+            if (times.Count == 0) {
+                MessageBox.Show(this, path + " holds no frame time.", "File refused");
+                return;
+            }
+
+            string name = Path.GetFileNameWithoutExtension(path);
+            Series serie = new Series();
+            serie.Name = name;
+            serie.ChartType = SeriesChartType.Line;
+            for (int i = 0; i < times.Count; i++)
+                serie.Points.Add(new DataPoint(i + 1, times[i]));
+            try {
+                gpuSerie.AddGPU(serie, name, path.GetHashCode(), Global.GetRandomColor(), true);
+            } catch (ArgumentException) {
+                MessageBox.Show(this, path + ": a card named '" + name + "' is already loaded.", "File refused");
+                return;
+            }
+            double average = times.Average();
+            double variability = Math.Sqrt(times.Sum(t => (t - average) * (t - average)) / times.Count);
+            double stuttering = 100.0 * times.Count(t => t > 2 * average) / times.Count;
+            gpuPoints.AddGPU(average, variability, stuttering, name, path.GetHashCode(), true);
+        }
+
+        private void frameTimeRemoveButton_Click(object sender, EventArgs e) {
+            if (frameTimeGrid.CurrentCell != null)
+                gpuSerie.RemoveGpu(gpuSerie.GPUs[frameTimeGrid.CurrentCell.RowIndex]);
+        }
+
+        private void frameTimeUpButton_Click(object sender, EventArgs e) {
+            MoveCurrentCard(frameTimeGrid, -1, gpuSerie.MoveUpGPU);
+        }
+
+        private void frameTimeDownButton_Click(object sender, EventArgs e) {
+            MoveCurrentCard(frameTimeGrid, 1, gpuSerie.MoveDownGPU);
+        }
+
+        private void resultRemoveButton_Click(object sender, EventArgs e) {
+            if (resultGrid.CurrentCell != null)
+                gpuPoints.RemoveGpu(gpuPoints.GPUs[resultGrid.CurrentCell.RowIndex]);
+        }
+
+        private void resultUpButton_Click(object sender, EventArgs e) {
+            MoveCurrentCard(resultGrid, -1, gpuPoints.MoveUpGPU);
+        }
+
+        private void resultDownButton_Click(object sender, EventArgs e) {
+            MoveCurrentCard(resultGrid, 1, gpuPoints.MoveDownGPU);
+        }
+
+        /// <summary>
+        /// Moves the grid's current card one place up (step -1) or down (step 1) and keeps it
+        /// current. The first card goes no higher and the last no lower, since the move methods
+        /// throw there.
+        /// </summary>
+        static void MoveCurrentCard(DataGridView grid, int step, Action<int> move) {
+            if (grid.CurrentCell == null)
+                return;
+            int index = grid.CurrentCell.RowIndex;
+            int column = grid.CurrentCell.ColumnIndex;
+            if (index + step < 0 || index + step >= grid.RowCount)
+                return;
+            move(index);
+            grid.CurrentCell = grid[column, index + step];
+        }
+    }
+
     #region ViewList
     // ### GPU List <-> Series
     public class BindingClassGpuSerie : INotifyPropertyChanged,  INotifyCollectionChanged {
