@@ -293,6 +293,7 @@ namespace FLAPresenter
             this.Controls.Add(this.openButton);
             this.Name = "Form1";
             this.Text = "FLAPresenter";
+            this.Shown += new System.EventHandler(this.Form1_Shown);
             this.ResumeLayout(false);
         }
         #endregion

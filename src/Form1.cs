@@ -9,6 +9,9 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
+using FLAPresenter.Properties;
 
 namespace FLAPresenter
 {
@@ -116,6 +119,31 @@ namespace FLAPresenter
                 return;
             move(index);
             grid.CurrentCell = grid[column, index + step];
+        }
+
+        /// <summary>
+        /// Reads the published version file, whose first line is the newest version and second
+        /// line its download address, and shows frmNewVersion when that version is newer than
+        /// this one. An address that can't be read, or a first line that is no version, shows
+        /// nothing.
+        /// </summary>
+        private void Form1_Shown(object sender, EventArgs e) {
+            string[] lines;
+            Version version;
+            try {
+                using (WebClient client = new WebClient())
+                    lines = client.DownloadString(Settings.Default.NewVersionUrl).Split('\n');
+            } catch (WebException) {
+                return;
+            }
+            if (lines.Length < 2 || !Version.TryParse(lines[0].Trim(), out version)
+                || version <= Assembly.GetExecutingAssembly().GetName().Version)
+                return;
+            using (frmNewVersion form = new frmNewVersion()) {
+                form.versionLabel.Text = "Version " + version + " is available";
+                form.webLinkLabel.Tag = lines[1].Trim();
+                form.ShowDialog(this);
+            }
         }
     }
 

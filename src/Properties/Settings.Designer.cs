@@ -11,5 +11,14 @@ namespace FLAPresenter.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8000/version.txt")]
+        public string NewVersionUrl {
+            get {
+                return ((string)(this["NewVersionUrl"]));
+            }
+        }
     }
 }
