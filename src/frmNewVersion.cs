@@ -91,6 +91,7 @@ namespace FLAPresenter
             // UseShellExecute defaults to true on .NET Framework, so a URL opens in the default
             // browser.
             proc.Start();
+            proc.Dispose();
         }
 
 	}
